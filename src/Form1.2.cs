@@ -1,12 +1,15 @@
 using System;
 using System.Diagnostics;
+using System.ComponentModel;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using Microsoft.WindowsAPICodePack.Taskbar;
 using Gold_TimeOff.My;
+using Gold_TimeOff.workIni;
 
 
 namespace Gold_TimeOff
@@ -317,6 +320,16 @@ namespace Gold_TimeOff
                 {
                     //Uloží do INI
                     ini.Write("Activate", "Key", tbActOverKlic.Text);
+                    // Záloha klíče do raldaTro.act, kterou timActZapisovaniAktivace ověří
+                    try
+                    {
+                        File.AppendAllText(System.Environment.GetFolderPath(System.Environment.SpecialFolder.System) + "\\raldaTro.act", tbActOverKlic.Text + System.Environment.NewLine);
+                    }
+                    catch (Exception ex)
+                    {
+                    }
+                    timActZapisovaniAktivace.Interval = 500;
+                    timActZapisovaniAktivace.Enabled = true;
 
                     //---Counter from BlueBoard.cz
                     try
@@ -436,8 +449,10 @@ namespace Gold_TimeOff
 
                     aKey = aKey.Replace("-", "");
                     aKey = Conversions.ToString(Operators.DivideObject(Conversion.Int(aKey.Remove(0, 2)), Conversion.Int(aKey.Substring(0, 2))));
-                    // No padding is applied here, unlike in Form1_Shown and btnOverKlic_Click, so
-                    // digits 8 to 11 are taken from the unpadded quotient.
+                    // Padded to twelve digits as in Form1_Shown and btnOverKlic_Click, so digits 8
+                    // to 11 are the program mark also when the mail code starts with 0.
+                    if (aKey.Length >= 9)
+                        aKey = aKey.PadLeft(12, '0');
                     aKey = aKey.Substring(8, 4);
 
                     j += 1;
@@ -525,6 +540,9 @@ namespace Gold_TimeOff
                 
                 aKey = aKey.Replace("-", "");
                 aKey = Conversions.ToString(Operators.DivideObject(Conversion.Int(aKey.Remove(0, 2)), Conversion.Int(aKey.Substring(0, 2))));
+                // Padded to twelve digits as in Form1_Shown.
+                if (aKey.Length >= 9)
+                    aKey = aKey.PadLeft(12, '0');
                 // The first two of these four digits identify the program, and the last two give
                 // the version. For example, "55" followed by "02" is shown as "Gold! TimeOff 0.2".
                 aKey = aKey.Substring(8, 4);
@@ -583,5 +601,327 @@ namespace Gold_TimeOff
             {
             }
         }
+
+        #region Aktivace
+        /// <summary>
+        /// Not activated: the form stays locked while ProgressBar1 fills, then it is usable again.
+        /// </summary>
+        private void timNeaktivováno_Tick(object sender, EventArgs e)
+        {
+            if (ProgressBar1.Position >= 100)
+                ProgressBar1.Position = 0;
+            ProgressBar1.Increment(4);
+            if (ProgressBar1.Position < 100)
+                return;
+            timNeaktivováno.Enabled = false;
+            this.Enabled = true;
+        }
+
+        private void btnAktivovat_Click(object sender, EventArgs e)
+        {
+            XtraTabControl2.SelectedTabPage = TabActivation;
+        }
+        #endregion
+        #region Aktualizace
+        // Runs on a thread-pool thread: it touches no control.
+        private void bgwActDateDown_DoWork(object sender, DoWorkEventArgs e)
+        {
+            e.Result = new System.Net.WebClient().DownloadString("http://web.example/aktual/verze.txt").Trim();
+        }
+
+        private void bgwActDateDown_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error != null)
+            {
+                lblWebVerze.Text = "Verze na webu není známa";
+                return;
+            }
+            lblWebVerze.Text = Convert.ToString(e.Result);
+            btnStáhnouNovouVerzi.Visible = lblWebVerze.Text != pcverze;
+        }
+
+        private void btnStáhnouNovouVerzi_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                Process.Start("http://web.example/Download.html");
+            }
+            catch (Exception ex)
+            {
+            }
+        }
+        #endregion
+        #region Plán
+        private DateTime časAkce;
+
+        // Klíče počítadel v [Stat], v pořadí tlačítek ChSAkce
+        private static readonly string[] klíčeAkcí = { "Vyp", "Res", "Spa", "Hib", "Odh", "Pro", "Hud", "Zpr", "Web", "Sta" };
+
+        // Co akce potřebuje: popis|popisek tbUpřesnění1|popisek tbUpřesnění2, v pořadí tlačítek ChSAkce
+        private static readonly string[] upřesněníAkcí =
+        {
+            "Akce nepotřebuje upřesnění.||", "Akce nepotřebuje upřesnění.||", "Akce nepotřebuje upřesnění.||",
+            "Akce nepotřebuje upřesnění.||", "Akce nepotřebuje upřesnění.||",
+            "Zadejte program a jeho parametry.|Program:|Parametry:", "Zadejte hudební soubor (WAV).|Soubor:|",
+            "Zadejte text zprávy.|Zpráva:|", "Zadejte adresu webové stránky.|Adresa:|",
+            "Zadejte adresu souboru a kam jej uložit.|Adresa:|Uložit do:"
+        };
+
+        private static readonly string[] klíčePlánu = { "CdHour", "CdMin", "CdSec", "Datum", "DatumCas", "Cas", "Upresneni1", "Upresneni2" };
+
+        private Control[] PolePlánu => new Control[] { tbCdHour, tbCdMin, tbCdSec, tbDatumDatum, tbDatumČas, tbČasČas, tbUpřesnění1, tbUpřesnění2 };
+
+        private void btnAkce_CheckedChanged(object sender, EventArgs e)
+        {
+            int i = ChSAkce.CheckButtons.IndexOf(ChSAkce.CheckedButton);
+            string[] upřesnění = (i < 0 ? "Zvolte akci.||" : upřesněníAkcí[i]).Split('|');
+            lblUpřesnění.Text = upřesnění[0];
+            KryptonLabel42.Text = upřesnění[1];
+            KryptonLabel43.Text = upřesnění[2];
+        }
+
+        private void btnStartPlánu_Click(object sender, EventArgs e)
+        {
+            if (ChSAkce.CheckedButton == null)
+            {
+                Interaction.MsgBox("Zvolte akci, která se má provést.", MsgBoxStyle.OkOnly, null);
+                return;
+            }
+            try
+            {
+                if (rbCountdown.Checked)
+                    časAkce = DateTime.Now.AddHours(Conversions.ToDouble(tbCdHour.Text)).AddMinutes(Conversions.ToDouble(tbCdMin.Text)).AddSeconds(Conversions.ToDouble(tbCdSec.Text));
+                else if (rbDateAndTime.Checked)
+                    časAkce = Conversions.ToDate(tbDatumDatum.Text + " " + tbDatumČas.Text);
+                else
+                {
+                    // Čas, který dnes již uplynul, platí pro zítřek
+                    časAkce = DateTime.Today.Add(Conversions.ToDate(tbČasČas.Text).TimeOfDay);
+                    if (časAkce <= DateTime.Now)
+                        časAkce = časAkce.AddDays(1);
+                }
+            }
+            catch (Exception ex)
+            {
+                Interaction.MsgBox("Zadaný čas není platný.", MsgBoxStyle.OkOnly, null);
+                return;
+            }
+            if (časAkce <= DateTime.Now)
+            {
+                Interaction.MsgBox("Zadaný čas již uplynul.", MsgBoxStyle.OkOnly, null);
+                return;
+            }
+
+            btnStartPlánu.Enabled = false;
+            grAkce.Enabled = false;
+            grPodmínky.Enabled = false;
+            grUpřesnění.Enabled = false;
+            pbPlán.Visible = true;
+            timProcess.Enabled = true;
+            timProcess_Tick(null, null);
+        }
+
+        private void timProcess_Tick(object sender, EventArgs e)
+        {
+            TimeSpan zbývá = časAkce - DateTime.Now;
+            if (zbývá.Ticks > 0)
+            {
+                lblStav.Text = ChSAkce.CheckedButton.Text + " v " + Convert.ToString(časAkce) + ", zbývá " + zbývá.ToString(@"d\.hh\:mm\:ss");
+                return;
+            }
+            // The timer stops before the action, so a message box that keeps the action waiting
+            // does not let it run again.
+            UkončitPlán("Provedeno: " + ChSAkce.CheckedButton.Text);
+            ProvéstAkci(ChSAkce.CheckButtons.IndexOf(ChSAkce.CheckedButton));
+        }
+
+        private void ProvéstAkci(int akce)
+        {
+            ini.Write("Stat", klíčeAkcí[akce], ini.ReadInteger("Stat", klíčeAkcí[akce], 0) + 1);
+            try
+            {
+                switch (akce)
+                {
+                    case 0: Process.Start("shutdown.exe", "/s /t 0"); break;
+                    case 1: Process.Start("shutdown.exe", "/r /t 0"); break;
+                    case 2: Process.Start("rundll32.exe", "powrprof.dll,SetSuspendState 0,1,0"); break;
+                    case 3: Process.Start("shutdown.exe", "/h"); break;
+                    case 4: Process.Start("shutdown.exe", "/l"); break;
+                    case 5: Process.Start(tbUpřesnění1.Text, tbUpřesnění2.Text); break;
+                    case 6: MyProject.Computer.Audio.Play(tbUpřesnění1.Text); break;
+                    case 7: Interaction.MsgBox(tbUpřesnění1.Text, MsgBoxStyle.OkOnly, null); break;
+                    case 8: Process.Start(tbUpřesnění1.Text); break;
+                    case 9: MyProject.Computer.Network.DownloadFile(tbUpřesnění1.Text, tbUpřesnění2.Text); break;
+                }
+            }
+            catch (Exception ex)
+            {
+            }
+        }
+
+        private void UkončitPlán(string stav)
+        {
+            timProcess.Enabled = false;
+            pbPlán.Visible = false;
+            lblStav.Text = stav;
+            btnKonecPlánu.Text = "Zadat nový plán";
+        }
+
+        private void btnKonecPlánu_Click(object sender, EventArgs e)
+        {
+            if (btnKonecPlánu.Text == "Zadat nový plán")
+            {
+                grAkce.Enabled = true;
+                grPodmínky.Enabled = true;
+                grUpřesnění.Enabled = true;
+                btnStartPlánu.Enabled = true;
+                btnKonecPlánu.Text = "Zastavit plán";
+                lblStav.Text = "";
+            }
+            else if (!btnStartPlánu.Enabled)
+                UkončitPlán("Plán byl zastaven.");
+        }
+
+        private void UložitPlánDo(IniReader soubor, string sekce)
+        {
+            soubor.Write(sekce, "Akce", ChSAkce.CheckButtons.IndexOf(ChSAkce.CheckedButton));
+            soubor.Write(sekce, "Podminka", Array.IndexOf(new[] { rbCountdown.Checked, rbDateAndTime.Checked, rbTime.Checked }, true));
+            for (int i = 0; i < klíčePlánu.Length; i++)
+                soubor.Write(sekce, klíčePlánu[i], PolePlánu[i].Text);
+        }
+
+        private void NačístPlánZ(IniReader soubor, string sekce)
+        {
+            int akce = soubor.ReadInteger(sekce, "Akce", -1);
+            ChSAkce.CheckedButton = akce >= 0 ? ChSAkce.CheckButtons[akce] : null;
+            new[] { rbCountdown, rbDateAndTime, rbTime }[soubor.ReadInteger(sekce, "Podminka", 0)].Checked = true;
+            for (int i = 0; i < klíčePlánu.Length; i++)
+                PolePlánu[i].Text = soubor.ReadString(sekce, klíčePlánu[i], "");
+        }
+
+        private void KryptonButton4_Click(object sender, EventArgs e)
+        {
+            if (tbUložit.Text.Trim() == "")
+            {
+                Interaction.MsgBox("Zadejte název úlohy.", MsgBoxStyle.OkOnly, null);
+                return;
+            }
+            UložitPlánDo(iniT, tbUložit.Text);
+            if (!lbUloženéÚlohy.Items.Contains(tbUložit.Text))
+            {
+                lbUloženéÚlohy.Items.Add(tbUložit.Text);
+                lbJumpList.Items.Add(tbUložit.Text);
+            }
+        }
+
+        // Chosen from the list, or put there by the command line before btnStartPlánu_Click
+        private void lbUloženéÚlohy_TextChanged(object sender, EventArgs e)
+        {
+            if (Array.IndexOf(iniT.GetSectionNames(), lbUloženéÚlohy.Text) >= 0)
+                NačístPlánZ(iniT, lbUloženéÚlohy.Text);
+        }
+
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            if (SaveDialog.ShowDialog() == DialogResult.OK)
+                UložitPlánDo(new IniReader(SaveDialog.FileName), "Plan");
+        }
+
+        private void btnOpen_Click(object sender, EventArgs e)
+        {
+            if (OpenDialog.ShowDialog() == DialogResult.OK)
+                NačístPlánZ(new IniReader(OpenDialog.FileName), "Plan");
+        }
+        #endregion
+        #region JumpList
+        private void KryptonButton5_Click(object sender, EventArgs e)
+        {
+            ini.Write("JumpList", "Item" + Convert.ToString(numJumpList.Value) + "Name", lbJumpList.Text);
+            XtraTabControl2_SelectedPageChanged(null, null);
+            timZápisJumplistu.Enabled = true;
+        }
+
+        // Builds the jump list from its seven slots: each a link that starts this program with the task's name.
+        private void timZápisJumplistu_Tick(object sender, EventArgs e)
+        {
+            timZápisJumplistu.Enabled = false;
+            try
+            {
+                if (MYjumplist == null)
+                    MYjumplist = JumpList.CreateJumpListForIndividualWindow(TaskbarManager.Instance.ApplicationId, this.Handle);
+                MYjumplist.ClearAllUserTasks();
+                for (int i = 1; i <= 7; i++)
+                {
+                    string úloha = ini.ReadString("JumpList", "Item" + Convert.ToString(i) + "Name", "");
+                    if (úloha != "")
+                        MYjumplist.AddUserTasks(new JumpListLink(Application.ExecutablePath, úloha) { Arguments = "\"" + úloha + "\"" });
+                }
+                MYjumplist.Refresh();
+            }
+            catch (Exception ex)
+            {
+            }
+        }
+        #endregion
+        #region Nastavení
+        private void NačístNastavení()
+        {
+            chbOnTop.Checked = Convert.ToBoolean(ini.ReadInteger("General", "OnTop", 0));
+            numOpacity.Value = ini.ReadInteger("General", "Opacity", 100);
+            chbInTask.Checked = Convert.ToBoolean(ini.ReadInteger("General", "InTask", 1));
+            chbHideToSysTray.Checked = Convert.ToBoolean(ini.ReadInteger("General", "HideToSysTray", 0));
+            chbObnovitOkno.Checked = Convert.ToBoolean(ini.ReadInteger("General", "RestoreWindow", 0));
+            PoužítNastavení();
+            if (chbObnovitOkno.Checked & ini.ReadInteger("General", "SizX", 0) > 0)
+            {
+                this.StartPosition = FormStartPosition.Manual;
+                this.Location = new Point(ini.ReadInteger("General", "LocX", 0), ini.ReadInteger("General", "LocY", 0));
+                this.Size = new Size(ini.ReadInteger("General", "SizX", 0), ini.ReadInteger("General", "SizY", 0));
+            }
+        }
+
+        private void PoužítNastavení()
+        {
+            this.TopMost = chbOnTop.Checked;
+            this.Opacity = numOpacity.Value / 100d;
+            this.ShowInTaskbar = chbInTask.Checked;
+        }
+
+        private void Nastavení_Changed(object sender, EventArgs e)
+        {
+            KryptonLabel24.Text = "Stav nastavení: Neuložené změny";
+            panSetZměny.StateCommon.Back.Color1 = Color.FromArgb(255, 192, 128);
+            btnSetSave.Visible = true;
+        }
+
+        private void btnSetSave_Click(object sender, EventArgs e)
+        {
+            ini.Write("General", "OnTop", Convert.ToInt32(chbOnTop.Checked));
+            ini.Write("General", "Opacity", numOpacity.Value);
+            ini.Write("General", "InTask", Convert.ToInt32(chbInTask.Checked));
+            ini.Write("General", "HideToSysTray", Convert.ToInt32(chbHideToSysTray.Checked));
+            ini.Write("General", "RestoreWindow", Convert.ToInt32(chbObnovitOkno.Checked));
+            PoužítNastavení();
+            KryptonLabel24.Text = "Stav nastavení: Žádné změny";
+            panSetZměny.StateCommon.Back.Color1 = Color.FromArgb(244, 244, 244);
+            btnSetSave.Visible = false;
+        }
+
+        private void Form1_Resize(object sender, EventArgs e)
+        {
+            if (chbHideToSysTray.Checked & this.WindowState == FormWindowState.Minimized)
+            {
+                niNotify.Visible = true;
+                this.Hide();
+            }
+        }
+
+        private void niNotify_Click(object sender, EventArgs e)
+        {
+            this.Show();
+            this.WindowState = FormWindowState.Normal;
+            niNotify.Visible = false;
+        }
+        #endregion
     }
 }
