@@ -654,6 +654,9 @@ namespace Gold_TimeOff
         #region Plán
         private DateTime časAkce;
 
+        // Akce běžícího plánu, index tlačítka v ChSAkce
+        private int akcePlánu;
+
         // Klíče počítadel v [Stat], v pořadí tlačítek ChSAkce
         private static readonly string[] klíčeAkcí = { "Vyp", "Res", "Spa", "Hib", "Odh", "Pro", "Hud", "Zpr", "Web", "Sta" };
 
@@ -712,11 +715,13 @@ namespace Gold_TimeOff
                 return;
             }
 
+            akcePlánu = ChSAkce.CheckButtons.IndexOf(ChSAkce.CheckedButton);
             btnStartPlánu.Enabled = false;
             grAkce.Enabled = false;
             grPodmínky.Enabled = false;
             grUpřesnění.Enabled = false;
             pbPlán.Visible = true;
+            btnKonecPlánu.Text = "Zastavit plán";
             timProcess.Enabled = true;
             timProcess_Tick(null, null);
         }
@@ -726,13 +731,13 @@ namespace Gold_TimeOff
             TimeSpan zbývá = časAkce - DateTime.Now;
             if (zbývá.Ticks > 0)
             {
-                lblStav.Text = ChSAkce.CheckedButton.Text + " v " + Convert.ToString(časAkce) + ", zbývá " + zbývá.ToString(@"d\.hh\:mm\:ss");
+                lblStav.Text = ChSAkce.CheckButtons[akcePlánu].Text + " v " + Convert.ToString(časAkce) + ", zbývá " + zbývá.ToString(@"d\.hh\:mm\:ss");
                 return;
             }
             // The timer stops before the action, so a message box that keeps the action waiting
             // does not let it run again.
-            UkončitPlán("Provedeno: " + ChSAkce.CheckedButton.Text);
-            ProvéstAkci(ChSAkce.CheckButtons.IndexOf(ChSAkce.CheckedButton));
+            UkončitPlán("Provedeno: " + ChSAkce.CheckButtons[akcePlánu].Text);
+            ProvéstAkci(akcePlánu);
         }
 
         private void ProvéstAkci(int akce)
@@ -775,10 +780,9 @@ namespace Gold_TimeOff
                 grPodmínky.Enabled = true;
                 grUpřesnění.Enabled = true;
                 btnStartPlánu.Enabled = true;
-                btnKonecPlánu.Text = "Zastavit plán";
                 lblStav.Text = "";
             }
-            else if (!btnStartPlánu.Enabled)
+            else
                 UkončitPlán("Plán byl zastaven.");
         }
 

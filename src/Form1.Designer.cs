@@ -110,7 +110,7 @@ namespace Gold_TimeOff
             _rbTime = Přidat(_grPodmínky, new KryptonRadioButton(), "Čas", 10, 65, 180);
             _tbČasČas = Přidat(_grPodmínky, new KryptonMaskedTextBox(), "", 200, 65, 80);
             _btnStartPlánu = Přidat(_TabTask, new KryptonButton(), "Spustit plán", 220, 230);
-            _btnKonecPlánu = Přidat(_TabTask, new KryptonButton(), "Zastavit plán", 360, 230);
+            _btnKonecPlánu = Přidat(_TabTask, new KryptonButton(), "Zadat nový plán", 360, 230);
             _lblStav = Přidat(_TabTask, new KryptonLabel(), "", 220, 265);
             _pbPlán = Přidat(_TabTask, new MarqueeProgressBarControl(), "", 220, 290, 465);
             _pbPlán.Visible = false;
