@@ -790,8 +790,9 @@ namespace Gold_TimeOff
         {
             soubor.Write(sekce, "Akce", ChSAkce.CheckButtons.IndexOf(ChSAkce.CheckedButton));
             soubor.Write(sekce, "Podminka", Array.IndexOf(new[] { rbCountdown.Checked, rbDateAndTime.Checked, rbTime.Checked }, true));
+            Control[] pole = PolePlánu;
             for (int i = 0; i < klíčePlánu.Length; i++)
-                soubor.Write(sekce, klíčePlánu[i], PolePlánu[i].Text);
+                soubor.Write(sekce, klíčePlánu[i], pole[i].Text);
         }
 
         private void NačístPlánZ(IniReader soubor, string sekce)
@@ -799,8 +800,9 @@ namespace Gold_TimeOff
             int akce = soubor.ReadInteger(sekce, "Akce", -1);
             ChSAkce.CheckedButton = akce >= 0 ? ChSAkce.CheckButtons[akce] : null;
             new[] { rbCountdown, rbDateAndTime, rbTime }[soubor.ReadInteger(sekce, "Podminka", 0)].Checked = true;
+            Control[] pole = PolePlánu;
             for (int i = 0; i < klíčePlánu.Length; i++)
-                PolePlánu[i].Text = soubor.ReadString(sekce, klíčePlánu[i], "");
+                pole[i].Text = soubor.ReadString(sekce, klíčePlánu[i], "");
         }
 
         private void KryptonButton4_Click(object sender, EventArgs e)
