@@ -46,30 +46,31 @@ namespace Gold_TimeOff
                 XtraTabControl2.TabPages[3].PageEnabled = false;
             }
             
-            // The start counter is read, incremented and written back on every Shown. Because the
-            // activation handler calls Form1_Shown again, a successful activation also counts as a
-            // start.
-            int iStart = ini.ReadInteger("Stat", "StSum", 0);
-            iStart = iStart + 1;
-            ini.Write("Stat", "StSum", iStart);
-            lblStatSumStart.Text = Convert.ToString(iStart);
-            // The previous start time must be shown before it is overwritten with the current time
-            // on the next line.
-            lblStatLastStart.Text = ini.ReadString("Stat", "StLast", "-?-");
-            ini.Write("Stat", "StLast", Convert.ToString(System.DateTime.Now));
-            // Each label keeps its designer caption and has the counter appended. Calling this
-            // handler a second time appends the number again.
-            lblVyp.Text = lblVyp.Text + Convert.ToString(ini.ReadInteger("Stat", "Vyp", 0));
-            lblSpa.Text = lblSpa.Text + Convert.ToString(ini.ReadInteger("Stat", "Spa", 0));
-            lblOdh.Text = lblOdh.Text + Convert.ToString(ini.ReadInteger("Stat", "Odh", 0));
-            lblPro.Text = lblPro.Text + Convert.ToString(ini.ReadInteger("Stat", "Pro", 0));
-            lblSta.Text = lblSta.Text + Convert.ToString(ini.ReadInteger("Stat", "Sta", 0));
-            lblRes.Text = lblRes.Text + Convert.ToString(ini.ReadInteger("Stat", "Res", 0));
-            lblHib.Text = lblHib.Text + Convert.ToString(ini.ReadInteger("Stat", "Hib", 0));
-            lblHud.Text = lblHud.Text + Convert.ToString(ini.ReadInteger("Stat", "Hud", 0));
-            lblZpr.Text = lblZpr.Text + Convert.ToString(ini.ReadInteger("Stat", "Zpr", 0));
-            lblWeb.Text = lblWeb.Text + Convert.ToString(ini.ReadInteger("Stat", "Web", 0));
-            bgwActDateDown.RunWorkerAsync();
+            // The start counter, the statistics and the update check belong to the start alone. The
+            // activation handler calls Form1_Shown(null, null) to re-check the stored key only.
+            if (sender != null)
+            {
+                int iStart = ini.ReadInteger("Stat", "StSum", 0);
+                iStart = iStart + 1;
+                ini.Write("Stat", "StSum", iStart);
+                lblStatSumStart.Text = Convert.ToString(iStart);
+                // The previous start time must be shown before it is overwritten with the current
+                // time on the next line.
+                lblStatLastStart.Text = ini.ReadString("Stat", "StLast", "-?-");
+                ini.Write("Stat", "StLast", Convert.ToString(System.DateTime.Now));
+                // Each label keeps its designer caption and has the counter appended.
+                lblVyp.Text = lblVyp.Text + Convert.ToString(ini.ReadInteger("Stat", "Vyp", 0));
+                lblSpa.Text = lblSpa.Text + Convert.ToString(ini.ReadInteger("Stat", "Spa", 0));
+                lblOdh.Text = lblOdh.Text + Convert.ToString(ini.ReadInteger("Stat", "Odh", 0));
+                lblPro.Text = lblPro.Text + Convert.ToString(ini.ReadInteger("Stat", "Pro", 0));
+                lblSta.Text = lblSta.Text + Convert.ToString(ini.ReadInteger("Stat", "Sta", 0));
+                lblRes.Text = lblRes.Text + Convert.ToString(ini.ReadInteger("Stat", "Res", 0));
+                lblHib.Text = lblHib.Text + Convert.ToString(ini.ReadInteger("Stat", "Hib", 0));
+                lblHud.Text = lblHud.Text + Convert.ToString(ini.ReadInteger("Stat", "Hud", 0));
+                lblZpr.Text = lblZpr.Text + Convert.ToString(ini.ReadInteger("Stat", "Zpr", 0));
+                lblWeb.Text = lblWeb.Text + Convert.ToString(ini.ReadInteger("Stat", "Web", 0));
+                bgwActDateDown.RunWorkerAsync();
+            }
             lblPcVerze.Text = pcverze;
 
 
@@ -113,6 +114,9 @@ namespace Gold_TimeOff
                 timNeaktivováno.Enabled = true;
                 this.Enabled = false;
             }
+            // Re-checking the key for btnOverKlic_Click ends here.
+            if (sender == null)
+                return;
 
             string nText = "";
             // With an empty prefix, StartsWith always matches. nText therefore ends up as the last
@@ -342,8 +346,7 @@ namespace Gold_TimeOff
 
                     PanActZadávání.StateCommon.Back.Color1 = Color.FromArgb(191, 210, 234);
                     this.Refresh();
-                    // Re-runs the startup logic so that the stored key is re-evaluated and the
-                    // activated state is applied.
+                    // Re-evaluates the stored key so that the activated state is applied.
                     Form1_Shown(null, null);
 
                 }

@@ -96,6 +96,14 @@ public class Form1Tests : IDisposable
         Assert.Equal("1", okno.lblStatSumStart.Text);
         Assert.Equal("-?-", okno.lblStatLastStart.Text);
         Assert.Equal("Vypnutí: 0", okno.lblVyp.Text);
+
+        // An accepted key re-runs Form1_Shown(null, null): no new start, no second number, unsaved settings stay.
+        okno.chbOnTop.Checked = true;
+        typeof(Form1).GetMethod("Form1_Shown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(okno, new object[] { null, null });
+        Assert.Equal("1", okno.lblStatSumStart.Text);
+        Assert.Equal("-?-", okno.lblStatLastStart.Text);
+        Assert.Equal("Vypnutí: 0", okno.lblVyp.Text);
+        Assert.Equal("Stav nastavení: Neuložené změny", okno.KryptonLabel24.Text);
         okno.Close();
 
         okno = Spustit();
