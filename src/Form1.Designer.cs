@@ -190,6 +190,7 @@ namespace Gold_TimeOff
         internal XtraTabControl XtraTabControl2 => _XtraTabControl2;
         internal XtraTabPage TabActivation => _TabActivation;
         internal XtraTabPage TabTask => _TabTask;
+        internal XtraTabPage TabSettings => _TabSettings;
         internal KryptonGroup panAktiv => _panAktiv;
         internal KryptonLabel lblStavAktivace => _lblStavAktivace;
         internal KryptonButton btnAktivovat => _btnAktivovat;

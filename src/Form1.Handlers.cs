@@ -41,9 +41,9 @@ namespace Gold_TimeOff
                 }
 
 
-                XtraTabControl2.TabPages[1].PageEnabled = false;
-                XtraTabControl2.TabPages[2].PageEnabled = false;
-                XtraTabControl2.TabPages[3].PageEnabled = false;
+                TabTask.PageEnabled = false;
+                TabActivation.PageEnabled = false;
+                TabSettings.PageEnabled = false;
             }
             
             // The start counter, the statistics and the update check belong to the start alone. The
@@ -57,7 +57,7 @@ namespace Gold_TimeOff
                 // The previous start time must be shown before it is overwritten with the current
                 // time on the next line.
                 lblStatLastStart.Text = ini.ReadString("Stat", "StLast", "-?-");
-                ini.Write("Stat", "StLast", Convert.ToString(System.DateTime.Now));
+                ini.Write("Stat", "StLast", Convert.ToString(DateTime.Now));
                 // Each label keeps its designer caption and has the counter appended.
                 lblVyp.Text = lblVyp.Text + Convert.ToString(ini.ReadInteger("Stat", "Vyp", 0));
                 lblSpa.Text = lblSpa.Text + Convert.ToString(ini.ReadInteger("Stat", "Spa", 0));
@@ -154,14 +154,12 @@ namespace Gold_TimeOff
             btnSetSave.Visible = false;
             this.Refresh();
 
-            int i = 0;
-
             //Načítanání naplánovaných part
             lbUloženéÚlohy.Items.Clear();
             lbJumpList.Items.Clear();
             // Section names are added until indexing past the end throws, with at most 1000
             // entries. GetSectionNames is called again for every item and for both lists.
-            for (i = 0; i <= 999; i++)
+            for (int i = 0; i <= 999; i++)
             {
                 try
                 {
@@ -179,15 +177,10 @@ namespace Gold_TimeOff
             // ignored so that startup continues without the buttons.
             try
             {
-                var start = Gold_TimeOff.My.Resources.Resources.start;
-                var _stop = Gold_TimeOff.My.Resources.Resources._stop;
-
-                ThumbnailToolbarButton buttonStart;
-                ThumbnailToolbarButton buttonStop;
-                buttonStart = new ThumbnailToolbarButton(start, "Spustit plánovanou úlohu");
-                buttonStop = new ThumbnailToolbarButton(_stop, "Zastavit plánovanou úlohu");
-                buttonStart.Click += new EventHandler<ThumbnailButtonClickedEventArgs>(this.btnStartPlánu_Click);
-                buttonStop.Click += new EventHandler<ThumbnailButtonClickedEventArgs>(this.btnKonecPlánu_Click);
+                ThumbnailToolbarButton buttonStart = new ThumbnailToolbarButton(Gold_TimeOff.My.Resources.Resources.start, "Spustit plánovanou úlohu");
+                ThumbnailToolbarButton buttonStop = new ThumbnailToolbarButton(Gold_TimeOff.My.Resources.Resources._stop, "Zastavit plánovanou úlohu");
+                buttonStart.Click += btnStartPlánu_Click;
+                buttonStop.Click += btnKonecPlánu_Click;
 
                 TaskbarManager.Instance.ThumbnailToolbars.AddButtons(this.Handle, new ThumbnailToolbarButton[] { buttonStart, buttonStop });
             }
@@ -210,7 +203,7 @@ namespace Gold_TimeOff
             else if (this.WindowState == FormWindowState.Minimized)
             {
             }
-            else if ((double)this.Size.Width == (double)MyProject.Computer.Screen.WorkingArea.Width / 2d)
+            else if (this.Size.Width == MyProject.Computer.Screen.WorkingArea.Width / 2d)
             {
             }
             else
@@ -485,9 +478,8 @@ namespace Gold_TimeOff
 
         private void XtraTabControl2_SelectedPageChanged(object sender, DevExpress.XtraTab.TabPageChangedEventArgs e)
         {
-            // Tab index 2 lists the stored keys and index 3 previews the jump list. These indexes
-            // must follow the designer order of the pages.
-            if (XtraTabControl2.SelectedTabPageIndex == 2)
+            // The Activation page lists the stored keys and the Settings page previews the jump list.
+            if (XtraTabControl2.SelectedTabPage == TabActivation)
             {
                 try
                 {
@@ -515,7 +507,7 @@ namespace Gold_TimeOff
                 }
                 
             }
-            else if (XtraTabControl2.SelectedTabPageIndex == 3)
+            else if (XtraTabControl2.SelectedTabPage == TabSettings)
             {
                 lblNáhledJumplistu.Text = "Náhled položek JumListu:";
                 // Shows the seven jump list slots, with "-" for names that are not set.
@@ -598,7 +590,7 @@ namespace Gold_TimeOff
         {
             try
             {
-                System.Diagnostics.Process.Start("http://portal.example/");
+                Process.Start("http://portal.example/");
             }
             catch (Exception ex)
             {

@@ -1,8 +1,6 @@
 // Stand-in for DevExpress (DevExpress.XtraTab, DevExpress.XtraEditors), which no registry here serves:
 // Windows Forms tab and progress controls with only the members that Gold_TimeOff calls.
 using System;
-using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraTab
@@ -20,9 +18,7 @@ namespace DevExpress.XtraTab
     /// <summary>Pages are added through Controls; a page that is not PageEnabled cannot be selected.</summary>
     public class XtraTabControl : TabControl
     {
-        public new IList<XtraTabPage> TabPages => base.TabPages.Cast<XtraTabPage>().ToList();
         public XtraTabPage SelectedTabPage { get { return (XtraTabPage)SelectedTab; } set { SelectedTab = value; } }
-        public int SelectedTabPageIndex => SelectedIndex;
         public event EventHandler<TabPageChangedEventArgs> SelectedPageChanged;
 
         protected override void OnSelecting(TabControlCancelEventArgs e)
