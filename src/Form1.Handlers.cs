@@ -121,13 +121,13 @@ namespace Gold_TimeOff
             string nText = "";
             // With an empty prefix, StartsWith always matches. nText therefore ends up as the last
             // command-line argument, or stays empty when there are none.
-            string commandArg2 = "";
+            string commandArgPrefix = "";
 
             foreach (string argument in MyProject.Application.CommandLineArgs)
             {
-                if (argument.ToLower().StartsWith(commandArg2))
+                if (argument.ToLower().StartsWith(commandArgPrefix))
                 {
-                    nText = argument.Remove(0, commandArg2.Length);
+                    nText = argument.Remove(0, commandArgPrefix.Length);
                 }
             }
 
@@ -154,7 +154,7 @@ namespace Gold_TimeOff
             btnSetSave.Visible = false;
             this.Refresh();
 
-            //Načítanání naplánovaných part
+            // Načítání naplánovaných úloh
             lbUloženéÚlohy.Items.Clear();
             lbJumpList.Items.Clear();
             // Section names are added until indexing past the end throws, with at most 1000
@@ -355,7 +355,7 @@ namespace Gold_TimeOff
             }
         }
         #endregion
-        #region Záloha RaldaTro aktivac
+        #region Záloha RaldaTro aktivací
         /// <summary>
         /// Reads raldaTro.act from the system folder and lists its lines. Each tick without a
         /// matching line lengthens the interval by 500 ms, and past 2500 ms the save is reported as
